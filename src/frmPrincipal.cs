@@ -184,7 +184,7 @@ namespace SolmeRex
         {
             this.Cursor = Cursors.Default;
             this.HabilitarBotoes(true);
-            ThreadDelegate.SetaLabelTextoDelegate(this, lblProgresso, "Completo");
+            ThreadDelegate.SetaLabelTextoDelegate(this, lblProgresso, e.Error == null ? "Completo" : "Erro: " + e.Error.Message);
         }
 
         private void bkwProcesso_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)

@@ -15,7 +15,7 @@ namespace SolmeRex.Tests
             return (T)form.Controls.Find(nome, true)[0];
         }
 
-        private static frmPrincipal Diagnostica()
+        private static frmPrincipal Diagnostica(string saltos = "3")
         {
             Registro.Escreve(@"Microsoft\NET Framework Setup\NDP\v4\Client", "Version", "4.8.09032");
             Registro.Escreve(@"Microsoft\NET Framework Setup\NDP\v4\Full", "Version", "4.8.09032");
@@ -27,10 +27,10 @@ namespace SolmeRex.Tests
             ComboBox endereco = Controle<ComboBox>(form, "cbbEndereco");
             endereco.SelectedIndex = -1;
             endereco.Text = "localhost";
-            Controle<TextBox>(form, "txbSaltos").Text = "3";
+            Controle<TextBox>(form, "txbSaltos").Text = saltos;
             Controle<Button>(form, "btnDiagnosticar").PerformClick();
             Stopwatch tempo = Stopwatch.StartNew();
-            while (Controle<Label>(form, "lblProgresso").Text != "Completo" && tempo.Elapsed < TimeSpan.FromMinutes(1))
+            while (!Controle<Button>(form, "btnDiagnosticar").Enabled && tempo.Elapsed < TimeSpan.FromMinutes(1))
             {
                 Application.DoEvents();
                 Thread.Sleep(10);
@@ -54,6 +54,16 @@ namespace SolmeRex.Tests
                 Assert.Matches(@"\n1\t\d+ ms\t127\.0\.0\.1\n", relatorio);
                 Assert.EndsWith("Rastreamento concluído.\n", relatorio);
                 Assert.True(Controle<Button>(form, "btnDiagnosticar").Enabled && Controle<Button>(form, "btnCopiar").Enabled);
+                Assert.Equal("Completo", Controle<Label>(form, "lblProgresso").Text);
+            }
+        }
+
+        [Fact]
+        public void DiagnosticarMostraOErroEmVezDeCompleto()
+        {
+            using (frmPrincipal form = Diagnostica("99999999999999999999"))
+            {
+                Assert.StartsWith("Erro: ", Controle<Label>(form, "lblProgresso").Text);
             }
         }
 

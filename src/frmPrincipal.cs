@@ -85,7 +85,7 @@ namespace SolmeRex
         private void BuscaNavegadores(ComputadorInfo computador)
         {
             //Navegadores
-            DataTable navegadores = computador.RetornaNavagoresInstalados();
+            DataTable navegadores = computador.RetornaNavegadoresInstalados();
             if (navegadores.Rows.Count > 0)
             {
                 foreach (DataRow navegadorRow in navegadores.Rows)

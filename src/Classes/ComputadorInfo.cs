@@ -75,7 +75,7 @@ namespace SolmeRex.Classes
             return tabela;
         }
 
-        public DataTable RetornaNavagoresInstalados()
+        public DataTable RetornaNavegadoresInstalados()
         {
             DataTable tabela = NovaTabela("nome", "versao");
             using (RegistryKey navegadores = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Clients\StartMenuInternet"))

@@ -32,7 +32,7 @@ namespace SolmeRex.Tests
             Registro.Escreve(@"Clients\StartMenuInternet\instalado.exe", "", "Instalado");
             Registro.Escreve(@"Clients\StartMenuInternet\instalado.exe\shell\open\command", "", "\"" + programa + "\"");
             Registro.Escreve(@"Clients\StartMenuInternet\removido.exe\shell\open\command", "", "\"/nao/existe/removido.exe\"");
-            string[] navegadores = Linhas(new ComputadorInfo().RetornaNavagoresInstalados());
+            string[] navegadores = Linhas(new ComputadorInfo().RetornaNavegadoresInstalados());
             Assert.Contains("Instalado " + FileVersionInfo.GetVersionInfo(programa).ProductVersion, navegadores);
             Assert.Contains("removido.exe ", navegadores);
         }

@@ -105,8 +105,8 @@ namespace SolmeRex
 
         private void ExecutaTracert()
         {
-            TraceRoute traceRoot = new TraceRoute();
-            ThreadDelegate.SetaRichTextBoxTexto(this, rtbRouter, traceRoot.Tracert((ThreadDelegate.PegaComboBoxSelecionadoDelegate(this, cbbEndereco) != null ? ThreadDelegate.PegaComboBoxSelecionadoDelegate(this, cbbEndereco) : ThreadDelegate.PegaComboBoxTextDelegate(this, cbbEndereco)), Convert.ToInt64(ThreadDelegate.PegaTextBoxTextDelegate(this, txbSaltos))));
+            TraceRoute traceRoute = new TraceRoute();
+            ThreadDelegate.SetaRichTextBoxTexto(this, rtbRouter, traceRoute.Tracert((ThreadDelegate.PegaComboBoxSelecionadoDelegate(this, cbbEndereco) != null ? ThreadDelegate.PegaComboBoxSelecionadoDelegate(this, cbbEndereco) : ThreadDelegate.PegaComboBoxTextDelegate(this, cbbEndereco)), Convert.ToInt64(ThreadDelegate.PegaTextBoxTextDelegate(this, txbSaltos))));
 
         }
 

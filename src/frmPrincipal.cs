@@ -167,7 +167,7 @@ namespace SolmeRex
 
         private void frmPrincipal_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)Keys.Return && btnDiagnosticar.Enabled) { btnDiagnosticar_Click(sender, e); };
+            if (e.KeyChar == (char)Keys.Return && btnDiagnosticar.Enabled) { btnDiagnosticar_Click(sender, e); }
         }
 
         private void btnCopiar_Click(object sender, EventArgs e)
